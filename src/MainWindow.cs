@@ -114,12 +114,14 @@ public partial class MainWindow : Sugar.Window
 		if ( !bJeuxEnCours ) //Pour l'instant je bloque les clics sur le jeu quand il est terminé
 			return;
 		
-		int abcisse = (int)args.Event.X;
-		int ordonnee = (int)args.Event.Y;
-		int x, y;
-		// The size is that of the whole window, toolbar and label included, so a click on the
-		// label maps onto the board rows.
-		this.GetSize (out x, out y);//Récupère la taille de la fenètre
+		// Only table1's area counts, in the same window coordinates as the event: a click beside
+		// the board (toolbar, label) marks nothing.
+		Gdk.Rectangle zone = table1.Allocation;
+		int abcisse = (int)args.Event.X - zone.X;
+		int ordonnee = (int)args.Event.Y - zone.Y;
+		int x = zone.Width, y = zone.Height;//Taille de la table
+		if (abcisse < 0 || ordonnee < 0 || abcisse >= x || ordonnee >= y)
+			return;
 
 		//Le morpion travail sur i et j avec des valeurs comprises entre 0 et 2
         //On calcule donc les valeurs i et j en correspondance que l'on passe en paramètre après

@@ -23,8 +23,7 @@ namespace Morpion
 			if (table [i, j] == Etat.Vide)
 			{
 				table[i, j] = Etat.Rond;
-				// Any completed line counts, not only Rond's.
-				return Gagne () != Etat.Vide;
+				return Max (Etat.Rond) == 3;
 			}
 
 			return false;
@@ -98,7 +97,7 @@ namespace Morpion
 		private int MinCroix ()
 		{
 			Morpion m = Clone ();
-			int value = 0;
+			int value = 20;
 			
 			for (int i = 0; i < 3; i++)
 			{
@@ -133,8 +132,7 @@ namespace Morpion
 		private int MaxRond ()
 		{
 			Morpion m = Clone ();
-			// Starting at 0 means a losing branch can never score below a draw here.
-			int value = 0;
+			int value = -20;
 			
 			for (int i = 0; i < 3; i++)
 			{
@@ -225,8 +223,7 @@ namespace Morpion
 			if (table [i, j] == Etat.Vide)
 			{
 				table[i, j] = Etat.Croix;
-				// Any completed line counts, including one of Rond's.
-				return Gagne () != Etat.Vide;
+				return Max (Etat.Croix) == 3;
 			}
 
 			return false;
@@ -270,7 +267,7 @@ namespace Morpion
 				else if ((table [i,0] == e && table [i,1] == e )
 				         || (table [i,1] == e && table [i,2] == e))
 					max = 2;
-				else if (table [i,0] == e || table [i,1] == e || table [i,2] == e)
+				else if (max == 0 && (table [i,0] == e || table [i,1] == e || table [i,2] == e))
 					max = 1;
 			}
 			//Colonnes
