@@ -122,6 +122,9 @@ public partial class MainWindow : Sugar.Window
 		int x = zone.Width, y = zone.Height;//Taille de la table
 		if (abcisse < 0 || ordonnee < 0 || abcisse >= x || ordonnee >= y)
 			return;
+		// A taken square is no move: Croix clicks again and Rond does not play.
+		if (m.Donne (abcisse*3/x, ordonnee*3/y) != Morpion.Morpion.Etat.Vide)
+			return;
 
 		//Le morpion travail sur i et j avec des valeurs comprises entre 0 et 2
         //On calcule donc les valeurs i et j en correspondance que l'on passe en paramètre après

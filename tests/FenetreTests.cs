@@ -83,6 +83,10 @@ public class FenetreTests : IDisposable
 		Assert.Equal ("Croix", Case (win, 0, 0).Name);
 		Assert.Single (Plateau (win), "Rond");
 		Assert.Equal ("Rejouer", Champ<Label> (win, "label1").Text);
+
+		string[] avant = Plateau (win);
+		Clic (win, Case (win, 0, 0), 64);
+		Assert.Equal (avant, Plateau (win));
 	}
 
 	[Fact]

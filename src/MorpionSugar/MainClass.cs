@@ -27,9 +27,10 @@ namespace MorpionSugar
 				
 				while ( listArgs.MoveNext() )
 				{
-					if ( listArgs.Current.ToString().Equals("-sugarActivityId")
-					     && listArgs.MoveNext() )
+					if ( listArgs.Current.ToString().Equals("-sugarActivityId") )
 					{
+						if ( !listArgs.MoveNext() )
+							break;
 						sugarActivityId = listArgs.Current.ToString();
 					}
 					if ( listArgs.Current.ToString().Equals("-sugarBundleId")
